@@ -1,0 +1,42 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace Seldelio.Common.WpfCustomControls {
+	public class SelectAllOnFocusTextBox : TextBox {
+		public SelectAllOnFocusTextBox () {
+			this.PreviewMouseDown += new MouseButtonEventHandler ( ValidatingTextBox_PreviewMouseDown );
+			this.GotKeyboardFocus += new KeyboardFocusChangedEventHandler ( SelectAllOnFocusTextBox_GotKeyboardFocus );
+		}
+
+		static SelectAllOnFocusTextBox () {
+			FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata ( typeof ( SelectAllOnFocusTextBox ),
+				new FrameworkPropertyMetadata ( typeof ( SelectAllOnFocusTextBox ) ) );
+		}
+
+		private void SelectAllOnFocusTextBox_GotKeyboardFocus ( object sender, KeyboardFocusChangedEventArgs e ) {
+			SelectAllText ();
+			e.Handled = true;
+		}
+
+		/// <summary>
+		/// Handling the mouse down stops the click from placing the caret, which would undo the
+		/// selection.
+		/// </summary>
+		private void ValidatingTextBox_PreviewMouseDown ( object sender, MouseButtonEventArgs e ) {
+			SelectAllText ();
+			e.Handled = true;
+		}
+
+		private void SelectAllText () {
+			// Focus first, because raising GotKeyboardFocus here selects all again before this
+			// SelectAll runs.
+			if ( !this.IsFocused ) {
+				this.Focus ();
+				this.SelectAll ();
+			} else {
+				this.SelectAll ();
+			}
+		}
+	}
+}
