@@ -169,6 +169,7 @@ namespace Seldelio.Common.Services
             catch
             {
                 Trace.TraceError("PDQ:GetResourcePath" );
+                resourcePath = string.Empty;
             }
             return resourcePath;
         }
