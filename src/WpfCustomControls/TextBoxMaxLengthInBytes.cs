@@ -11,10 +11,10 @@ namespace Seldelio.Common.WpfCustomControls
             if (this.MaxLength > 0 && bytes.Length > this.MaxLength)
             {
                 int c = this.CaretIndex;
-                // When the text exceeds MaxLength UTF-8 bytes, it is cut to MaxLength - 1 bytes.
-                // For example, MaxLength 5 and "héllo!" (7 bytes) leave "hél" (4 bytes). Setting
+                // When the text exceeds MaxLength UTF-8 bytes, it is cut to MaxLength bytes.
+                // For example, MaxLength 5 and "héllo!" (7 bytes) leave "héll" (5 bytes). Setting
                 // Text re-enters this method.
-                this.Text = Encoding.UTF8.GetString(bytes, 0, base.MaxLength - 1);
+                this.Text = Encoding.UTF8.GetString(bytes, 0, base.MaxLength);
                 this.CaretIndex = c;
             }
 
