@@ -1,6 +1,5 @@
 using System.IO;
 using Seldelio.Common.Motors;
-using Seldelio.Common.Services;
 using Xunit;
 
 namespace Seldelio.Common.Tests
@@ -23,7 +22,7 @@ namespace Seldelio.Common.Tests
             try
             {
                 File.WriteAllText(file, Catalogue);
-                IMotorData data = (IMotorData)XmlResourceServices.ReadXmlFromFile(file, typeof(MotorData));
+                IMotorData data = (IMotorData)XmlResourceServicesTests.Call("ReadXmlFromFile", file, typeof(MotorData));
 
                 Assert.Equal(2, data.Manufacturers.Count);
                 IMotorManufacturer acme = data.Manufacturers[0];

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using System.Xml.Linq;
 using Seldelio.Common.Motors;
 using Seldelio.Common.Services;
@@ -8,13 +9,23 @@ namespace Seldelio.Common.Tests
 {
     public class XmlResourceServicesTests
     {
+        /// <summary>
+        /// Calls an internal method of XmlResourceServices. Reflection is used rather than
+        /// InternalsVisibleTo: Mono aborts when it reads the friend attributes of an assembly whose
+        /// ThemeInfo attribute names PresentationFramework, which it lacks.
+        /// </summary>
+        internal static object Call(string method, params object[] args)
+        {
+            return typeof(XmlResourceServices).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+        }
+
         [Fact]
         public void ObjectToXmlReadsBackAsTheSameObject()
         {
             InductionMotorData motor = new InductionMotorData { Model = "IM-7", Frequency = "50" };
 
-            XDocument doc = XmlResourceServices.ObjectToXml(motor);
-            InductionMotorData back = (InductionMotorData)XmlResourceServices.ReadXmlFromXDocument(doc, typeof(InductionMotorData));
+            XDocument doc = (XDocument)Call("ObjectToXml", motor);
+            InductionMotorData back = (InductionMotorData)Call("ReadXmlFromXDocument", doc, typeof(InductionMotorData));
 
             Assert.Equal("IM-7", back.Model);
             Assert.Equal("50", back.Frequency);
@@ -27,29 +38,29 @@ namespace Seldelio.Common.Tests
             try
             {
                 File.WriteAllText(bad, "<MotorData><Manufacturers>");
-                Assert.Null(XmlResourceServices.ReadXmlFromFile(bad, typeof(MotorData)));
+                Assert.Null(Call("ReadXmlFromFile", bad, typeof(MotorData)));
             }
             finally
             {
                 File.Delete(bad);
             }
-            Assert.Null(XmlResourceServices.ReadXmlFromFile(Path.Combine(Path.GetTempPath(), "no-such-catalogue.xml"), typeof(MotorData)));
-            Assert.Null(XmlResourceServices.ObjectToXml(null));
-            Assert.Null(XmlResourceServices.ReadXmlFromResource("Seldelio.Common.Resources.None.xml", typeof(MotorData)));
-            Assert.Null(XmlResourceServices.GetXElementFromXmlResource("Seldelio.Common.Resources.None.xml"));
+            Assert.Null(Call("ReadXmlFromFile", Path.Combine(Path.GetTempPath(), "no-such-catalogue.xml"), typeof(MotorData)));
+            Assert.Null(Call("ObjectToXml", new object[] { null }));
+            Assert.Null(Call("ReadXmlFromResource", "Seldelio.Common.Resources.None.xml", typeof(MotorData)));
+            Assert.Null(Call("GetXElementFromXmlResource", "Seldelio.Common.Resources.None.xml"));
         }
 
         [Fact]
         public void GetResourcePathDropsNameAndLeadingNamespace()
         {
-            Assert.Equal("Resources/Dev/", XmlResourceServices.GetResourcePath("A.Resources.Dev.X.xml"));
-            Assert.Equal(string.Empty, XmlResourceServices.GetResourcePath("A.Data.Dev.X.xml"));
+            Assert.Equal("Resources/Dev/", Call("GetResourcePath", "A.Resources.Dev.X.xml"));
+            Assert.Equal(string.Empty, Call("GetResourcePath", "A.Data.Dev.X.xml"));
         }
 
         [Fact]
         public void GetResourceStreamByNameFindsResourceByEndOfName()
         {
-            using (Stream stream = XmlResourceServices.GetResourceStreamByName("G.RESOURCES"))
+            using (Stream stream = (Stream)Call("GetResourceStreamByName", "G.RESOURCES"))
             {
                 Assert.NotNull(stream);
                 Assert.True(stream.Length > 0);
