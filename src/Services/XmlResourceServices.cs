@@ -28,7 +28,7 @@ namespace Seldelio.Common.Services
                 // The name is the full manifest name. An unknown name gives a null stream,
                 // XmlReader.Create then throws, and the method returns null.
                 stm = Assembly.GetExecutingAssembly().GetManifestResourceStream(filename);
-                reader = XmlReader.Create(stm);
+                reader = XmlReader.Create(stm, new XmlReaderSettings { CloseInput = true });
                 XmlSerializer serializer = new XmlSerializer(target);
                 result = serializer.Deserialize(reader);
             }
@@ -68,7 +68,7 @@ namespace Seldelio.Common.Services
             try
             {
                 stm = new FileStream(filename, FileMode.Open, FileAccess.Read);
-                reader = XmlReader.Create(stm);
+                reader = XmlReader.Create(stm, new XmlReaderSettings { CloseInput = true });
                 XmlSerializer serializer = new XmlSerializer(target);
                 result = serializer.Deserialize(reader);
             }

@@ -40,6 +40,9 @@ namespace Seldelio.Common.Tests
                 IMotorManufacturer inductionOnly = data.Manufacturers[1];
                 Assert.Empty(inductionOnly.InductionMotors);
                 Assert.Empty(inductionOnly.PermanentMagnetMotors);
+
+                // The catalogue file must be closed once it has been read.
+                File.WriteAllText(file, Catalogue);
             }
             finally
             {
