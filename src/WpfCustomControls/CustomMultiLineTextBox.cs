@@ -37,14 +37,18 @@ namespace Seldelio.Common.WpfCustomControls
             // Only the line holding the caret is checked, so a paste that makes other lines too
             // long is not cut back.
             int lineNo = GetLineIndexFromCharacterIndex(this.SelectionStart);
-            string lineText = GetLineText(lineNo).TrimEnd(Environment.NewLine.ToCharArray());
+            // Before layout the line index is -1; there is no line to check yet.
+            string lineText = (lineNo < 0 ? string.Empty : GetLineText(lineNo)).TrimEnd(Environment.NewLine.ToCharArray());
             byte[] lineBytes = Encoding.UTF8.GetBytes(lineText);
             if (lineBytes.Length > MaxLineLength)
             {
                 int oldCaretLocation = this.CaretIndex;
-                // Truncates by UTF-8 bytes. A cut inside a multi-byte character decodes to a
-                // replacement character, which may itself be more than one byte long.
-                lineText = Encoding.UTF8.GetString(lineBytes, 0, this.MaxLineLength);
+                // Truncates by UTF-8 bytes. The cut moves back to the start of a character, so no
+                // partial character is decoded into a longer replacement character.
+                int cut = this.MaxLineLength;
+                while (cut > 0 && (lineBytes[cut] & 0xC0) == 0x80)
+                    cut--;
+                lineText = Encoding.UTF8.GetString(lineBytes, 0, cut);
                 // Setting Text raises OnTextChanged again. The line is now short, so that nested
                 // call ends without cutting again.
                 SetLineText(lineNo, lineText);

@@ -11,10 +11,14 @@ namespace Seldelio.Common.WpfCustomControls
             if (this.MaxLength > 0 && bytes.Length > this.MaxLength)
             {
                 int c = this.CaretIndex;
-                // When the text exceeds MaxLength UTF-8 bytes, it is cut to MaxLength bytes.
-                // For example, MaxLength 5 and "héllo!" (7 bytes) leave "héll" (5 bytes). Setting
+                // When the text exceeds MaxLength UTF-8 bytes, it is cut to MaxLength bytes, less
+                // any part of a character at the cut. For example, MaxLength 5 and "héllo!"
+                // (7 bytes) leave "héll" (5 bytes), and MaxLength 2 and "hé" leave "h". Setting
                 // Text re-enters this method.
-                this.Text = Encoding.UTF8.GetString(bytes, 0, base.MaxLength);
+                int cut = base.MaxLength;
+                while (cut > 0 && (bytes[cut] & 0xC0) == 0x80)
+                    cut--;
+                this.Text = Encoding.UTF8.GetString(bytes, 0, cut);
                 this.CaretIndex = c;
             }
 
