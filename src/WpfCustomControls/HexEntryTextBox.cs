@@ -133,7 +133,7 @@ namespace Seldelio.Common.WpfCustomControls
                     hexValue = newValue;
 
                 // SetCurrentValue leaves the Text binding in place.
-                SetCurrentValue(TextProperty, hexValue.ToString());
+                SetCurrentValue(TextProperty, hexValue.ToString("X"));
 
                 // Keeps the caret at the end after the text is replaced.
                 SelectionStart = Text.Length;
