@@ -96,12 +96,12 @@ namespace Seldelio.Common.WpfCustomControls
             string text = bindingExpression.ParentBinding.StringFormat;
             if (text == null)
                 return;
-            Match match = System.Text.RegularExpressions.Regex.Match(text, "{0:X(\\d+)");
+            Match match = System.Text.RegularExpressions.Regex.Match(text, "X(\\d+)");
             if (match.Success)
             {
                 var length = int.Parse(match.Groups[1].Value);
-                // The cap is the largest value that fits the digit count, e.g. "{0:X2}" gives 16^2
-                // - 1 = 255.
+                // The cap is the largest value that fits the digit count, e.g. "X2" or "{0:X2}"
+                // gives 16^2 - 1 = 255.
                 size = (uint)(Math.Pow(16, length) - 1);
             }
         }
