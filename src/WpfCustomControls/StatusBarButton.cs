@@ -111,7 +111,7 @@ namespace Seldelio.Common.WpfCustomControls
 
     /// <summary>
     /// Auto-close timer. Initialize sets it to 3 s, but every opening resets it to 5 s. It is
-    /// stopped and set to null on Unloaded.
+    /// stopped and set to null on Unloaded, and made again on Loaded.
     /// </summary>
     DispatcherTimer driveDetailTimer = new DispatcherTimer();
     DispatcherTimer toolTipTimer = new DispatcherTimer();
@@ -149,6 +149,28 @@ namespace Seldelio.Common.WpfCustomControls
       this.LayoutUpdated += new EventHandler(StatusBarButton_LayoutUpdated);
       this.IsVisibleChanged += new DependencyPropertyChangedEventHandler(StatusBarButton_IsVisibleChanged);
       this.Unloaded += new System.Windows.RoutedEventHandler(StatusBarButton_Unloaded);
+      this.Loaded += new System.Windows.RoutedEventHandler(StatusBarButton_Loaded);
+    }
+
+    void StatusBarButton_Loaded(object sender, System.Windows.RoutedEventArgs e)
+    {
+      // Gives a control that is loaded again the timers that Unloaded dropped, set up as Initialize
+      // and SetupToolTip set them up.
+      if (driveDetailTimer == null)
+      {
+        driveDetailTimer = new DispatcherTimer();
+        if (initialized && AutoClose)
+        {
+          driveDetailTimer.Interval = new TimeSpan(0, 0, 3);
+          driveDetailTimer.Tick += new EventHandler(timer_Tick);
+        }
+      }
+
+      if (toolTipTimer == null)
+      {
+        toolTipTimer = new DispatcherTimer();
+        toolTipSetup = false;
+      }
     }
 
     void StatusBarButton_Unloaded(object sender, System.Windows.RoutedEventArgs e)
@@ -219,8 +241,8 @@ namespace Seldelio.Common.WpfCustomControls
     }
 
     /// <summary>
-    /// Runs once. If ToolTip is still null on the first layout pass, the own tool tip is never set
-    /// up; toolTipTimer closes it after 3 s.
+    /// Runs once, and once more after each reload. If ToolTip is still null on the first layout
+    /// pass, the own tool tip is never set up; toolTipTimer closes it after 3 s.
     /// </summary>
     private void SetupToolTip()
     {
