@@ -421,6 +421,9 @@ namespace Seldelio.Common.WpfCustomControls
 
         if (listView != null)
         {
+          // The parts are searched again on each layout pass until a close or OK button is
+          // found, so the handler is removed first to stay attached once.
+          listView.SelectionChanged -= new System.Windows.Controls.SelectionChangedEventHandler(list_SelectionChanged);
           listView.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(list_SelectionChanged);
         }
       }
@@ -434,6 +437,8 @@ namespace Seldelio.Common.WpfCustomControls
 
         if (comboBox != null)
         {
+          // Removed first for the same reason as in FindListView.
+          comboBox.SelectionChanged -= new System.Windows.Controls.SelectionChangedEventHandler(comboBox_SelectionChanged);
           comboBox.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(comboBox_SelectionChanged);
         }
       }
