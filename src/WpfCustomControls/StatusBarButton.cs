@@ -192,9 +192,9 @@ namespace Seldelio.Common.WpfCustomControls
       if (togglePinBtn != null)
       {
         togglePinBtn.Click -= new System.Windows.RoutedEventHandler(togglePinBtn_Click);
-        // Marks the pin button as found so that later layout passes do not look it up again and
-        // re-attach Click.
-        togglePinBtnFound = true;
+        // Marks the pin button as not found, so that the next layout pass looks it up again and
+        // re-attaches Click.
+        togglePinBtnFound = false;
       }
     }
 
