@@ -242,15 +242,15 @@ namespace Seldelio.Common.WpfCustomControls
 
     /// <summary>
     /// Runs once, and once more after each reload. If ToolTip is still null on the first layout
-    /// pass, the own tool tip is never set up; toolTipTimer closes it after 3 s.
+    /// pass, the own tool tip is never set up; toolTipTimer still closes it after 3 s.
     /// </summary>
     private void SetupToolTip()
     {
+      toolTipTimer.Tick += new EventHandler(toolTipTimer_Tick);
       if (this.ToolTip != null)
       {
         ToolTipService.SetPlacement(this, PlacementMode.Top);
         toolTipTimer.Interval = new TimeSpan(0, 0, 3);
-        toolTipTimer.Tick += new EventHandler(toolTipTimer_Tick);
         toolTip.Content = this.ToolTip;
         toolTip.Placement = PlacementMode.Top;
         toolTip.PlacementTarget = this;
