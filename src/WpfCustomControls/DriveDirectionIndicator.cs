@@ -27,11 +27,13 @@ namespace Seldelio.Common.WpfCustomControls
         private static void OnIsReverseDirectionChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             DriveDirectionIndicator indicator = sender as DriveDirectionIndicator;
-            // Every change starts a new storyboard. Nothing stops the earlier one.
+            // Every change starts a new storyboard, which replaces the earlier one; a change to null
+            // stops it.
             if (indicator != null) indicator.StartAnimation();
         }
 
         private Path shaftPath;
+        private Storyboard storyboard;
 
         public DriveDirectionIndicator()
         {
@@ -50,7 +52,11 @@ namespace Seldelio.Common.WpfCustomControls
         // Starts the rotation animation on the Direction Indicator
         private void StartAnimation()
         {
-            if (IsReverseDirection == null) return;
+            if (IsReverseDirection == null)
+            {
+                if (this.storyboard != null) this.storyboard.Stop();
+                return;
+            }
 
             if (this.shaftPath != null)
             {
@@ -70,6 +76,7 @@ namespace Seldelio.Common.WpfCustomControls
                 Storyboard.SetTargetProperty(rotationAnimation, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[2].(RotateTransform.Angle)"));
 
                 sb.Begin();
+                this.storyboard = sb;
             }
         }
     }
