@@ -20,12 +20,14 @@ namespace Seldelio.Common.WpfCustomControls {
 		}
 
 		/// <summary>
-		/// Handling the mouse down stops the click from placing the caret, which would undo the
-		/// selection.
+		/// Handling the mouse down that focuses the box stops the click from placing the caret,
+		/// which would undo the selection. Clicks in a focused box place the caret as usual.
 		/// </summary>
 		private void ValidatingTextBox_PreviewMouseDown ( object sender, MouseButtonEventArgs e ) {
-			SelectAllText ();
-			e.Handled = true;
+			if ( !this.IsFocused ) {
+				SelectAllText ();
+				e.Handled = true;
+			}
 		}
 
 		private void SelectAllText () {
