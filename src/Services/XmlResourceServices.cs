@@ -186,6 +186,11 @@ namespace Seldelio.Common.Services
             {
                 Trace.TraceError("PDQ:GetXElementFromXmlResource" );
             }
+            finally
+            {
+                if (stm != null)
+                    stm.Close();
+            }
             return elem;
         }
         internal static Stream GetResourceStreamByName(string resourceName)
