@@ -26,7 +26,7 @@ namespace Seldelio.Common.WpfCustomControls
 
         /// <summary>
         /// Shows the value with single quotes stripped from both ends, for example 'ABC' becomes
-        /// ABC. A null value throws, the exception is swallowed, and the previous text stays.
+        /// ABC. A null value shows as empty text.
         /// </summary>
         private static void OnValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -34,7 +34,7 @@ namespace Seldelio.Common.WpfCustomControls
             {
                 IecStringTextBlock iecStringTextBlock = d as IecStringTextBlock;
                 // Trim removes every leading and trailing quote, not just one pair.
-                iecStringTextBlock.Text = iecStringTextBlock.Value.ToString().Trim(new char[] { '\'' });
+                iecStringTextBlock.Text = (iecStringTextBlock.Value ?? string.Empty).ToString().Trim(new char[] { '\'' });
             }
             catch
             {
