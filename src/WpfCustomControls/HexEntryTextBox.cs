@@ -10,7 +10,7 @@ namespace Seldelio.Common.WpfCustomControls
 {
     /// <summary>
     ///     Example usage
-    ///     <nyg:ValidatingTextBox
+    ///     <nyg:HexEntryTextBox
     ///         IsSelected="{Binding IsCurrentCharSelected, Mode=TwoWay}"
     ///         Text="{Binding CharIdx_Display, StringFormat=X2}" />
     ///     setup for Hex + text
@@ -43,10 +43,10 @@ namespace Seldelio.Common.WpfCustomControls
 
         public HexEntryTextBox()
         {
-            Loaded += ValidatingTextBox_Loaded;
-            GotFocus += ValidatingTextBox_GotFocus;
-            LostFocus += ValidatingTextBox_LostFocus;
-            PreviewMouseDown += ValidatingTextBox_PreviewMouseDown;
+            Loaded += HexEntryTextBox_Loaded;
+            GotFocus += HexEntryTextBox_GotFocus;
+            LostFocus += HexEntryTextBox_LostFocus;
+            PreviewMouseDown += HexEntryTextBox_PreviewMouseDown;
             TextChanged += HexEntryTextBox_TextChanged;
         }
 
@@ -74,7 +74,7 @@ namespace Seldelio.Common.WpfCustomControls
                 SetHexValue();
         }
 
-        private void ValidatingTextBox_Loaded(object sender, RoutedEventArgs e)
+        private void HexEntryTextBox_Loaded(object sender, RoutedEventArgs e)
         {
             // Loaded can fire again each time the control rejoins the tree, so the width is read
             // and the text normalised only once.
@@ -106,7 +106,7 @@ namespace Seldelio.Common.WpfCustomControls
             }
         }
 
-        private void ValidatingTextBox_LostFocus(object sender, RoutedEventArgs e)
+        private void HexEntryTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
             flag = false;
         }
@@ -147,7 +147,7 @@ namespace Seldelio.Common.WpfCustomControls
             }
         }
 
-        private void ValidatingTextBox_PreviewMouseDown(object sender, MouseButtonEventArgs e)
+        private void HexEntryTextBox_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             if (!IsFocused)
             {
@@ -159,7 +159,7 @@ namespace Seldelio.Common.WpfCustomControls
             }
         }
 
-        private void ValidatingTextBox_GotFocus(object sender, RoutedEventArgs e)
+        private void HexEntryTextBox_GotFocus(object sender, RoutedEventArgs e)
         {
             SetValue(IsSelectedDependencyProperty, true);
             // Re-enables text handling that losing focus turned off.

@@ -5,7 +5,7 @@ using System.Windows.Input;
 namespace Seldelio.Common.WpfCustomControls {
 	public class SelectAllOnFocusTextBox : TextBox {
 		public SelectAllOnFocusTextBox () {
-			this.PreviewMouseDown += new MouseButtonEventHandler ( ValidatingTextBox_PreviewMouseDown );
+			this.PreviewMouseDown += new MouseButtonEventHandler ( SelectAllOnFocusTextBox_PreviewMouseDown );
 			this.GotKeyboardFocus += new KeyboardFocusChangedEventHandler ( SelectAllOnFocusTextBox_GotKeyboardFocus );
 		}
 
@@ -23,7 +23,7 @@ namespace Seldelio.Common.WpfCustomControls {
 		/// Handling the mouse down that focuses the box stops the click from placing the caret,
 		/// which would undo the selection. Clicks in a focused box place the caret as usual.
 		/// </summary>
-		private void ValidatingTextBox_PreviewMouseDown ( object sender, MouseButtonEventArgs e ) {
+		private void SelectAllOnFocusTextBox_PreviewMouseDown ( object sender, MouseButtonEventArgs e ) {
 			if ( !this.IsFocused ) {
 				SelectAllText ();
 				e.Handled = true;
