@@ -33,13 +33,13 @@ namespace Seldelio.Common.WpfCustomControls
         /// While false, TextChanged is ignored. This stops the rewrite in SetHexValue from
         /// re-entering itself, and text set while unfocused is left as is.
         /// </summary>
-        private bool flag = true;
+        private bool handleTextChanged = true;
         private bool initialized;
         /// <summary>
         /// Largest accepted value; stays at uint.MaxValue when no width is found in the binding's
         /// format.
         /// </summary>
-        private uint size = 0xFFFFFFFF;
+        private uint maxValue = uint.MaxValue;
 
         public HexEntryTextBox()
         {
@@ -70,7 +70,7 @@ namespace Seldelio.Common.WpfCustomControls
 
         private void HexEntryTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (flag)
+            if (handleTextChanged)
                 SetHexValue();
         }
 
@@ -80,13 +80,13 @@ namespace Seldelio.Common.WpfCustomControls
             // and the text normalised only once.
             if (!initialized)
             {
-                GetSize();
+                GetMaxValue();
                 SetHexValue();
                 initialized = true;
             }
         }
 
-        private void GetSize()
+        private void GetMaxValue()
         {
             // The binding exists only once loaded, which is why this runs from Loaded rather than
             // the constructor.
@@ -102,13 +102,13 @@ namespace Seldelio.Common.WpfCustomControls
                 var length = int.Parse(match.Groups[1].Value);
                 // The cap is the largest value that fits the digit count, e.g. "X2" or "{0:X2}"
                 // gives 16^2 - 1 = 255.
-                size = (uint)(Math.Pow(16, length) - 1);
+                maxValue = (uint)(Math.Pow(16, length) - 1);
             }
         }
 
         private void HexEntryTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            flag = false;
+            handleTextChanged = false;
         }
 
         private uint hexValue = 0;
@@ -125,11 +125,11 @@ namespace Seldelio.Common.WpfCustomControls
                 hexString = hexString.Replace("0X", "");
                 hexString = hexString.Replace("16#", "");
 
-                flag = false;
+                handleTextChanged = false;
                 // A failed parse yields 0, which always passes the check, so unreadable text
-                // becomes 0. A value above size keeps the previous one.
+                // becomes 0. A value above maxValue keeps the previous one.
                 uint.TryParse(hexString, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out uint newValue);
-                if (newValue <= size)
+                if (newValue <= maxValue)
                     hexValue = newValue;
 
                 // SetCurrentValue leaves the Text binding in place.
@@ -143,7 +143,7 @@ namespace Seldelio.Common.WpfCustomControls
             }
             finally
             {
-                flag = true;
+                handleTextChanged = true;
             }
         }
 
@@ -163,7 +163,7 @@ namespace Seldelio.Common.WpfCustomControls
         {
             SetValue(IsSelectedDependencyProperty, true);
             // Re-enables text handling that losing focus turned off.
-            flag = true;
+            handleTextChanged = true;
         }
 
         private CultureInfo provider = new CultureInfo("en-US");
