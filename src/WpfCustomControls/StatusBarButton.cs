@@ -113,7 +113,7 @@ namespace Seldelio.Common.WpfCustomControls
     /// Auto-close timer. Initialize sets it to 3 s, but every opening resets it to 5 s. It is
     /// stopped and set to null on Unloaded, and made again on Loaded.
     /// </summary>
-    DispatcherTimer driveDetailTimer = new DispatcherTimer();
+    DispatcherTimer autoCloseTimer = new DispatcherTimer();
     DispatcherTimer toolTipTimer = new DispatcherTimer();
     Popup popup = new Popup();
     ToolTip toolTip = new ToolTip();
@@ -156,13 +156,13 @@ namespace Seldelio.Common.WpfCustomControls
     {
       // Gives a control that is loaded again the timers that Unloaded dropped, set up as Initialize
       // and SetupToolTip set them up.
-      if (driveDetailTimer == null)
+      if (autoCloseTimer == null)
       {
-        driveDetailTimer = new DispatcherTimer();
+        autoCloseTimer = new DispatcherTimer();
         if (initialized && AutoClose)
         {
-          driveDetailTimer.Interval = new TimeSpan(0, 0, 3);
-          driveDetailTimer.Tick += new EventHandler(timer_Tick);
+          autoCloseTimer.Interval = new TimeSpan(0, 0, 3);
+          autoCloseTimer.Tick += new EventHandler(autoCloseTimer_Tick);
         }
       }
 
@@ -175,11 +175,11 @@ namespace Seldelio.Common.WpfCustomControls
 
     void StatusBarButton_Unloaded(object sender, System.Windows.RoutedEventArgs e)
     {
-      if (driveDetailTimer != null)
+      if (autoCloseTimer != null)
       {
-        driveDetailTimer.Tick -= new EventHandler(timer_Tick);
-        driveDetailTimer.Stop();
-        driveDetailTimer = null;
+        autoCloseTimer.Tick -= new EventHandler(autoCloseTimer_Tick);
+        autoCloseTimer.Stop();
+        autoCloseTimer = null;
       }
 
       if (toolTipTimer != null)
@@ -216,10 +216,10 @@ namespace Seldelio.Common.WpfCustomControls
         {
           // The pop-up template's parts are searched by name within the ContentControl built in
           // Initialize.
-          this.FindCloseButton(this.PopupTemplate, contentControl as ContentControl);
-          this.FindOkButton(this.PopupTemplate, contentControl as ContentControl);
-          this.FindListView(this.PopupTemplate, contentControl as ContentControl);
-          this.FindComboBox(this.PopupTemplate, contentControl as ContentControl);
+          this.FindCloseButton(this.PopupTemplate, contentControl);
+          this.FindOkButton(this.PopupTemplate, contentControl);
+          this.FindListView(this.PopupTemplate, contentControl);
+          this.FindComboBox(this.PopupTemplate, contentControl);
         }
       }
 
@@ -334,8 +334,8 @@ namespace Seldelio.Common.WpfCustomControls
 
         if (AutoClose)
         {
-          driveDetailTimer.Interval = new TimeSpan(0, 0, 3);
-          driveDetailTimer.Tick += new EventHandler(timer_Tick);
+          autoCloseTimer.Interval = new TimeSpan(0, 0, 3);
+          autoCloseTimer.Tick += new EventHandler(autoCloseTimer_Tick);
         }
 
         contentControl = new ContentControl();
@@ -385,8 +385,8 @@ namespace Seldelio.Common.WpfCustomControls
 
       if (AutoClose)
       {
-        driveDetailTimer.Interval = new TimeSpan(0, 0, 5);
-        driveDetailTimer.Start();
+        autoCloseTimer.Interval = new TimeSpan(0, 0, 5);
+        autoCloseTimer.Start();
       }
     }
 
@@ -407,7 +407,7 @@ namespace Seldelio.Common.WpfCustomControls
 
         if (button != null)
         {
-          button.Click += new RoutedEventHandler(btn_Click);
+          button.Click += new RoutedEventHandler(closeBtn_Click);
           eventsSet = true;
         }
       }
@@ -423,8 +423,8 @@ namespace Seldelio.Common.WpfCustomControls
         {
           // The parts are searched again on each layout pass until a close or OK button is
           // found, so the handler is removed first to stay attached once.
-          listView.SelectionChanged -= new System.Windows.Controls.SelectionChangedEventHandler(list_SelectionChanged);
-          listView.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(list_SelectionChanged);
+          listView.SelectionChanged -= new System.Windows.Controls.SelectionChangedEventHandler(listView_SelectionChanged);
+          listView.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(listView_SelectionChanged);
         }
       }
     }
@@ -459,9 +459,8 @@ namespace Seldelio.Common.WpfCustomControls
       }
     }
 
-    private void list_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+    private void listView_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
     {
-      ListView list = sender as ListView;
       if (CloseOnSelectedItemChanged)
       {
         ToolTipService.SetIsEnabled(this, true);
@@ -501,23 +500,23 @@ namespace Seldelio.Common.WpfCustomControls
       {
         if ((bool)togglePinBtn.IsChecked)
         {
-          driveDetailTimer.Stop();
+          autoCloseTimer.Stop();
         }
         else
         {
-          driveDetailTimer.Start();
+          autoCloseTimer.Start();
         }
       }
     }
 
-    private void timer_Tick(object sender, EventArgs e)
+    private void autoCloseTimer_Tick(object sender, EventArgs e)
     {
       ToolTipService.SetIsEnabled(this, true);
       IsChecked = false;     
       ResetToggleBtn();
     }
 
-    private void btn_Click(object sender, RoutedEventArgs e)
+    private void closeBtn_Click(object sender, RoutedEventArgs e)
     {
       ToolTipService.SetIsEnabled(this, true);
       IsChecked = false;      
