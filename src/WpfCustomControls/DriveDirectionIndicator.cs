@@ -61,7 +61,7 @@ namespace Seldelio.Common.WpfCustomControls
             if (this.shaftPath != null)
             {
                 // Two full turns per second: -720 degrees for reverse, +720 for forward.
-                double angle = (double)720 * (bool.Parse("" + IsReverseDirection) ? -1 : 1);
+                double angle = 720 * (IsReverseDirection.Value ? -1 : 1);
                 var rotationAnimation = new DoubleAnimation(0, angle, new Duration(TimeSpan.FromMilliseconds(1000)));
                 var sb = new Storyboard
                 {

@@ -20,7 +20,7 @@ namespace Seldelio.Common.WpfCustomControls
             {
                 Uri uri = null;
 
-                if (((TreeNode)o).IsExpanded)
+                if (node.IsExpanded)
                 {
                     uri = new Uri("/_Seldelio.Common;component/Resources/FolderOpen.png", UriKind.Relative);
                 }

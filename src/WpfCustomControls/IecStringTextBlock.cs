@@ -15,7 +15,7 @@ namespace Seldelio.Common.WpfCustomControls
 
         public object Value
         {
-            get { return (object)GetValue(ValueProperty); }
+            get { return GetValue(ValueProperty); }
             set { SetValue(ValueProperty, value); }
         }
 
