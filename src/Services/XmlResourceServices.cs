@@ -129,8 +129,7 @@ namespace Seldelio.Common.Services
 
                 // XmlSerializer writes UTF-8 with a BOM by default. Decoding the bytes leaves a
                 // leading U+FEFF, which XDocument.Parse has to accept.
-                XDocument doc = XDocument.Parse(Encoding.UTF8.GetString(stream.ToArray()));
-                return doc;
+                return XDocument.Parse(Encoding.UTF8.GetString(stream.ToArray()));
             }
             catch
             {
@@ -202,8 +201,7 @@ namespace Seldelio.Common.Services
             // several names share that ending, the one returned depends on manifest order.
             resourceName =
                 (from n in resources
-                let partOfName = n.EndsWith(resourceName, StringComparison.InvariantCultureIgnoreCase)
-                where partOfName == true
+                where n.EndsWith(resourceName, StringComparison.InvariantCultureIgnoreCase)
                 select n).FirstOrDefault();
 
             // If nothing matched, resourceName is null here, and GetManifestResourceStream throws
