@@ -43,7 +43,7 @@ namespace Seldelio.Common
             this.DialogResult = true;
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void ButtonCopy_Click(object sender, RoutedEventArgs e)
         {
             // Copies the plain-text form of the model, as built by ToString below.
             Clipboard.SetText(aboutBoxProperties.ToString());
