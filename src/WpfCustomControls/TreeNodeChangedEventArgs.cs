@@ -3,9 +3,8 @@ using System;
 namespace Seldelio.Common.WpfCustomControls
 {
     /// <summary>
-    /// Represents this instance in the TreeNodeChangeChanged Event.e of the <see cref="System.Collections.Specialized.NotifyCollectionChangedEventArgs"/> instance containing the event data.
+    /// Event data of TreeModelChanged: the kind of change made to the tree's nodes.
     /// </summary>
-    /// <value>The TreeNodeChange.</value>
     public class TreeNodeChangedEventArgs : EventArgs
     {
         /// <summary>
