@@ -10,7 +10,7 @@ namespace Seldelio.Common.WpfCustomControls
             byte[] bytes = Encoding.UTF8.GetBytes(this.Text);
             if (this.MaxLength > 0 && bytes.Length > this.MaxLength)
             {
-                int c = this.CaretIndex;
+                int caretIndex = this.CaretIndex;
                 // When the text exceeds MaxLength UTF-8 bytes, it is cut to MaxLength bytes, less
                 // any part of a character at the cut. For example, MaxLength 5 and "héllo!"
                 // (7 bytes) leave "héll" (5 bytes), and MaxLength 2 and "hé" leave "h". Setting
@@ -19,7 +19,7 @@ namespace Seldelio.Common.WpfCustomControls
                 while (cut > 0 && (bytes[cut] & 0xC0) == 0x80)
                     cut--;
                 this.Text = Encoding.UTF8.GetString(bytes, 0, cut);
-                this.CaretIndex = c;
+                this.CaretIndex = caretIndex;
             }
 
             base.OnTextChanged(e);
